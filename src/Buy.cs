@@ -425,7 +425,7 @@ public class Buy : MonoBehaviour
 		/// </summary>
 		private void UpdBuy ()
 		{
-		if (PlayerPrefs.GetInt ("ScrG1") >= 50)
+		if (PlayerPrefs.GetInt ("ScrGl") >= 50)
 			GetA (ach3);
 		if (PlayerPrefs.GetInt ("ScrGl1") >= 100)
 			GetA (ach5);
