@@ -54,7 +54,7 @@ public static class Engine
 		Input.down = touch && !Input.held;
 		Input.held = touch;
 		Input.mousePosition = touchAt;
-		List<MonoBehaviour> scripts = objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+		List<MonoBehaviour> scripts = Live<MonoBehaviour> ();
 		foreach (MonoBehaviour script in scripts.Where (s => !s.started)) {
 			script.started = true;
 			Send (script, "Start");
@@ -95,7 +95,7 @@ public static class Engine
 		&& Math.Abs (a.position.y - b.position.y) <= (a.localScale.y + b.localScale.y) / 2
 		&& Math.Abs (a.position.z - b.position.z) <= (a.localScale.z + b.localScale.z) / 2;
 
-	internal static IEnumerable<T> Live<T> () => objects.SelectMany (o => o.components.OfType<T> ()).ToList ();
+	internal static List<T> Live<T> () => objects.SelectMany (o => o.components.OfType<T> ()).ToList ();
 
 	static void Send (MonoBehaviour script, string method, params object[] args)
 	{
