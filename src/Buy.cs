@@ -29,6 +29,7 @@ public class Buy : MonoBehaviour
 	private const string ach6 = "YOUR_ACHIEVEMENT_ID_6";
 	private const string banner = "YOUR_AD_UNIT_ID";
 	private bool sw;
+	private BannerView bv;
 
 	/// <summary>
 	/// A banner request is made on every Start; the test devices in the builder get test ads
@@ -41,7 +42,7 @@ public class Buy : MonoBehaviour
 		AnimMon = GameObject.Find ("DollarsM").GetComponent <Animator>();
 		dead = PlayerPrefs.GetInt("Dead");
 
-		BannerView bv = new BannerView (banner, AdSize.Banner, AdPosition.Bottom);
+		bv = new BannerView (banner, AdSize.Banner, AdPosition.Bottom);
 		AdRequest ar  = new AdRequest.Builder().AddTestDevice(AdRequest.TestDeviceSimulator).AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
 		bv.LoadAd (ar);
 
@@ -58,6 +59,11 @@ public class Buy : MonoBehaviour
 			TutorClick.GetComponent<SpriteRenderer>().enabled = false;
 			Blur.GetComponent<MeshRenderer>().enabled = false;
 		}
+	}
+
+	void OnDestroy ()
+	{
+		bv.Destroy ();
 	}
 
 	void Update () 
@@ -431,12 +437,12 @@ public class Buy : MonoBehaviour
 			GetA (ach5);
 				if (Eat > 100)
 						Eat = 100;
-				// The basic labels test for level == 1, so after upgrading to level 2 the basic
-				// item shows red with its price again rather than "Куплено".
-				if (Money < 700 && PlayerPrefs.GetInt ("Sistem") != 1) {
+				// The basic labels show "Куплено" from level 1 up, as the basic item can only be
+				// bought from level 0.
+				if (Money < 700 && PlayerPrefs.GetInt ("Sistem") == 0) {
 						GameObject.Find ("MonCompN").GetComponent<Text> ().color = Color.red;
 			
-				} else if (PlayerPrefs.GetInt ("Sistem") == 1) {
+				} else if (PlayerPrefs.GetInt ("Sistem") >= 1) {
 						GameObject.Find ("MonCompN").GetComponent<Text> ().text = "Куплено";
 						GameObject.Find ("MonCompN").GetComponent<Text> ().color = Color.red;
 				} else
@@ -469,10 +475,10 @@ public class Buy : MonoBehaviour
 				} else
 						GameObject.Find ("MonMouseN").GetComponent<Text> ().color = Color.green;
 
-				if (Money < 200 && PlayerPrefs.GetInt ("Monitor") != 1) {
+				if (Money < 200 && PlayerPrefs.GetInt ("Monitor") == 0) {
 						GameObject.Find ("MonMonN").GetComponent<Text> ().color = Color.red;
 			
-				} else if (PlayerPrefs.GetInt ("Monitor") == 1) {
+				} else if (PlayerPrefs.GetInt ("Monitor") >= 1) {
 						GameObject.Find ("MonMonN").GetComponent<Text> ().text = "Куплено";
 						GameObject.Find ("MonMonN").GetComponent<Text> ().color = Color.red;
 				} else
@@ -796,6 +802,7 @@ public class Buy : MonoBehaviour
 						if(Eat < 0)
 						{
 							dead -= 1;
+							PlayerPrefs.SetInt ("Dead",dead);
 						} else 	Eat -= 20;
 
 						st1 += 2f + boost;
@@ -814,6 +821,7 @@ public class Buy : MonoBehaviour
 						if(Eat < 0)
 						{
 							dead -= 1;
+							PlayerPrefs.SetInt ("Dead",dead);
 						} else 	Eat -= 40;
 								Application.LoadLevel ("Mini-game_4");
 				
@@ -836,7 +844,8 @@ public class Buy : MonoBehaviour
 		/// Promotes along one branch (0 uses st1 with thresholds 100, 200; 1 uses st2 with 50, 150,
 		/// 250). Promotion on one branch resets the other branch to level 0 with progress 1, so
 		/// only one branch holds a rank at a time. Each check needs the previous rank, so one call
-		/// climbs at most... e.g. st1 = 250 at Stat1 0 reaches only 1, and a second call reaches 2.
+		/// climbs at most one rank, e.g. st1 = 250 at Stat1 0 reaches only 1, and a second call
+		/// reaches 2.
 		/// </summary>
 		public void StatS (int a)
 		{
@@ -849,12 +858,12 @@ public class Buy : MonoBehaviour
 				case 0:
 						if (st1 > 0 && st1 < 100)
 								Stat1 = 0;
-						if (Stat1 == 0 && st1 >= 100 && st1 < 200) {
+						if (Stat1 == 0 && st1 >= 100) {
 								Stat1 = 1;
 								st2 = 1;
 								Stat2 = 0;
 						}
-						if (Stat1 == 1 && st1 >= 200) {
+						else if (Stat1 == 1 && st1 >= 200) {
 								Stat1 = 2;
 								st2 = 1;
 								Stat2 = 0;
@@ -863,17 +872,17 @@ public class Buy : MonoBehaviour
 				case 1:
 						if (st2 > 0 && st2 < 50)
 								Stat2 = 0;
-						if (Stat2 == 0 && st2 >= 50 && st2 < 150) {
+						if (Stat2 == 0 && st2 >= 50) {
 								Stat2 = 1;
 								st1 = 1;
 								Stat1 = 0;
 						}
-						if (Stat2 == 1 && st2 >= 150 && st2 < 250) {
+						else if (Stat2 == 1 && st2 >= 150) {
 								Stat2 = 2;
 								st1 = 1;
 								Stat1 = 0;
 						}
-						if (Stat2 == 2 && st2 >= 250) {
+						else if (Stat2 == 2 && st2 >= 250) {
 								Stat2 = 3;
 								st1 = 1;
 								Stat1 = 0;
@@ -964,7 +973,7 @@ public class Buy : MonoBehaviour
 	{
 		boost = 0;
 
-			if (PlayerPrefs.GetInt ("Monitor") == 1)
+			if (PlayerPrefs.GetInt ("Monitor") >= 1)
 					boost += 0.2f;
 			if (PlayerPrefs.GetInt ("Monitor") == 2) {
 					boost -= 0.2f;
@@ -974,7 +983,7 @@ public class Buy : MonoBehaviour
 					boost += 0.2f;
 			if (PlayerPrefs.GetInt ("Key") == 1)
 					boost += 0.26f;
-			if (PlayerPrefs.GetInt ("Sistem") == 1)
+			if (PlayerPrefs.GetInt ("Sistem") >= 1)
 					boost += 0.5f;
 			if (PlayerPrefs.GetInt ("Sistem") == 2) {
 					boost -= 0.5f;

@@ -92,6 +92,10 @@ public class Mini_game_1 : MonoBehaviour {
 	public void OnLoad(object Send, System.EventArgs arg){
 		addd.Show ();
 	}
+	void OnDestroy(){
+		if (addd != null)
+			addd.Destroy ();
+	}
 	void Arm(bool active, float x){
 		if (active == true) {
 				GameObject.Find ("Player").GetComponent<Transform> ().position = new Vector3 (x, GameObject.Find ("Player").GetComponent<Transform> ().position.y, 70);
@@ -140,9 +144,8 @@ public class Mini_game_1 : MonoBehaviour {
 			Destroy(GameObject.FindGameObjectWithTag ("MiniMoney"));
 			a--;
 		}
-		// The timer falls per frame, not per second, so the round lasts longer at a lower frame
-		// rate; at 60 fps, 10 units take about 33 seconds.
-		Ti -= 0.005f;
+		// The timer falls by the seconds that the frame took.
+		Ti -= Time.deltaTime;
 		GameObject.Find("Timer").GetComponent<UnityEngine.UI.Text>().text = Mathf.Round(Ti).ToString();
 		if(Ti < 0){
 			gmov = true;
@@ -169,11 +172,11 @@ public class Mini_game_1 : MonoBehaviour {
 	void Delet(){
 		if(GameObject.Find ("Money")!=null){
 		Destroy(GameObject.Find ("Money").gameObject);
-		Destroy(GameObject.Find ("Eat1").gameObject);
-		Destroy(GameObject.Find ("Eat2").gameObject);
-		Destroy(GameObject.Find ("Rock").gameObject);
-		Destroy(GameObject.Find ("Rubish1").gameObject);
-		Destroy(GameObject.Find ("Rubish2").gameObject);
+		Destroy(GameObject.Find ("Eat1"));
+		Destroy(GameObject.Find ("Eat2"));
+		Destroy(GameObject.Find ("Rock"));
+		Destroy(GameObject.Find ("Rubish1"));
+		Destroy(GameObject.Find ("Rubish2"));
 		}
 	}
 }

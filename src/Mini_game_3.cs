@@ -15,6 +15,7 @@ public class Mini_game_3 : MonoBehaviour {
 	bool StartGame;
 	 bool Mon;
 	GoogleMobileAds.Api.InterstitialAd addd;
+	GoogleMobileAds.Api.BannerView bannerViewww;
 	const string banner = "ca-app-pub-0000000000000000/1111111111";
 	const string bannerG = "ca-app-pub-0000000000000000/0000000000";
 	void Start () {
@@ -35,7 +36,7 @@ public class Mini_game_3 : MonoBehaviour {
 		GameObject.Find ("EndGame").GetComponent<Canvas> ().enabled = false;
 		GameObject.Find ("StartM").GetComponent<Canvas> ().enabled = true;
 
-		GoogleMobileAds.Api.BannerView bannerViewww = new GoogleMobileAds.Api.BannerView( banner, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
+		bannerViewww = new GoogleMobileAds.Api.BannerView( banner, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
 		GoogleMobileAds.Api.AdRequest requesttt = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
 		bannerViewww.LoadAd(requesttt);
 	}
@@ -176,6 +177,11 @@ public class Mini_game_3 : MonoBehaviour {
 	public void OnLoad(object Send, System.EventArgs arg){
 		addd.Show ();
 	}
+	void OnDestroy(){
+		bannerViewww.Destroy ();
+		if (addd != null)
+			addd.Destroy ();
+	}
 	void Update () {
 		Timer1();
 	}
@@ -237,12 +243,13 @@ public class Mini_game_3 : MonoBehaviour {
 	}
 	void Timer1(){
 		if(StartGame == true){
-			// Falls by 0.01 per frame, so the time left depends on the frame rate.
-			Timer = Timer - 0.01f;
-			// Clamps the score here and not in pres, so a wrong first answer can briefly show and
-			// store -1.
+			// Falls by the seconds that the frame took.
+			Timer = Timer - Time.deltaTime;
+			// Clamps the score here and not in pres, so a wrong answer at zero shows -1 until this
+			// frame, which clamps the saved score too.
 			if (scr < 0){
 				scr = 0;
+				PlayerPrefs.SetInt("ScrLoc",scr);
 				
 			}
 			

@@ -43,6 +43,7 @@ public class Mini_game_4 : MonoBehaviour
 		private const string banner = "YOUR_BANNER_AD_UNIT_ID";
 		private const string bannerG = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		private InterstitialAd addd;
+		private BannerView bannerView;
 
 		/// <summary>
 		/// Remaining seconds. Update reduces it once per frame, so the drain rate depends on frame
@@ -63,7 +64,7 @@ public class Mini_game_4 : MonoBehaviour
 				// value.
 				PlayerPrefs.SetInt ("ScrLoc1", 0);
 
-				BannerView bannerView = new BannerView (banner, AdSize.Banner, AdPosition.Top);
+				bannerView = new BannerView (banner, AdSize.Banner, AdPosition.Top);
 				AdRequest request = new AdRequest.Builder ()
 											.AddTestDevice ("SIMULATOR")
 											.AddTestDevice ("YOUR_TEST_DEVICE_ID")
@@ -337,6 +338,13 @@ public class Mini_game_4 : MonoBehaviour
 		public void OnLoad (object Send, System.EventArgs arg)
 		{
 				addd.Show ();
+		}
+
+		private void OnDestroy ()
+		{
+				bannerView.Destroy ();
+				if (addd != null)
+						addd.Destroy ();
 		}
 
 		private void Update ()

@@ -25,8 +25,11 @@ public static class Engine
 	public static string Scene { get; private set; }
 	public static bool Quit { get; set; }
 
+	/// <summary>The scripts of the scene left get OnDestroy first.</summary>
 	public static void Load (string scene)
 	{
+		foreach (MonoBehaviour script in Live<MonoBehaviour> ())
+			Send (script, "OnDestroy");
 		objects.Clear ();
 		touching.Clear ();
 		pendingLevel = null;

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api), an ad service that cannot be
-// reached here. No network work: a loaded ad calls its OnAdLoaded handlers, and showing an ad
-// prints one line.
+// reached here. No network work: a loaded ad calls its OnAdLoaded handlers, and showing or
+// destroying an ad prints one line.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -41,6 +41,8 @@ namespace GoogleMobileAds.Api
 		}
 
 		public void LoadAd (AdRequest request) => Console.WriteLine ($"Ad: banner {adUnitId} shown at the {position}");
+
+		public void Destroy () => Console.WriteLine ($"Ad: banner {adUnitId} destroyed");
 	}
 
 	public class InterstitialAd
@@ -71,5 +73,11 @@ namespace GoogleMobileAds.Api
 		}
 
 		public void Show () => Console.WriteLine ($"Ad: interstitial {adUnitId} shown");
+
+		public void Destroy ()
+		{
+			loadedHandlers = null;
+			Console.WriteLine ($"Ad: interstitial {adUnitId} destroyed");
+		}
 	}
 }

@@ -280,6 +280,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time { get; internal set; }
+		public static float deltaTime => Engine.Step;
 		public static float timeScale = 1;
 	}
 

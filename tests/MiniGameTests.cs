@@ -8,24 +8,31 @@ public class MiniGameTests : GameTest
 {
 	static int MoneyBackHome => GameObject.Find ("BuyB").GetComponent<Buy> ().Money;
 
+	/// <summary>A 10-second round catches no money about one time in ten, so rounds are played
+	/// until one does.</summary>
 	[Fact]
 	public void TheCatchGamePaysTheMoneyCaught ()
 	{
 		Play (0, 50);
-		Click ("Job", "WorkGl", 1);
-		Assert.True (On ("Pause") && !On ("Canvas"));
-		Click ("Pause", "GoPlay");
-		Assert.True (On ("Canvas") && !On ("Pause"));
-		for (int frame = 0; frame < 20000 && !On ("GmOv"); frame++) {
-			Transform player = GameObject.Find ("Player").transform;
-			GameObject money = GameObject.Find ("Money");
-			float step = money == null ? 0 : Math.Clamp (money.transform.position.x - player.position.x, -0.9f, 0.9f);
-			Engine.Touch (player.position.x + step, player.position.y);
-			Engine.Run (1);
+		int caught = 0;
+		for (int round = 0; round < 10 && caught == 0; round++) {
+			if (round > 0)
+				Click ("Back", "Back", 1);
+			Click ("Job", "WorkGl", 1);
+			Assert.True (On ("Pause") && !On ("Canvas"));
+			Click ("Pause", "GoPlay");
+			Assert.True (On ("Canvas") && !On ("Pause"));
+			for (int frame = 0; frame < 20000 && !On ("GmOv"); frame++) {
+				Transform player = GameObject.Find ("Player").transform;
+				GameObject money = GameObject.Find ("Money");
+				float step = money == null ? 0 : Math.Clamp (money.transform.position.x - player.position.x, -0.9f, 0.9f);
+				Engine.Touch (player.position.x + step, player.position.y);
+				Engine.Run (1);
+			}
+			Engine.Release ();
+			Engine.Run (20);
+			caught = PlayerPrefs.GetInt ("ScoreM1");
 		}
-		Engine.Release ();
-		Engine.Run (20);
-		int caught = PlayerPrefs.GetInt ("ScoreM1");
 		Assert.True (caught > 0);
 		Assert.Equal ((caught, caught, caught.ToString ()), (PlayerPrefs.GetInt ("ScoreM2"), PlayerPrefs.GetInt ("Money"), Text ("MnS")));
 		Assert.Contains ("Ad: interstitial", Output.ToString ());
@@ -48,7 +55,7 @@ public class MiniGameTests : GameTest
 		Assert.Equal ((1, "1", 0), (PlayerPrefs.GetInt ("ScoreM1"), Text ("Score"), PlayerPrefs.GetInt ("Pack")));
 		float time = game.Ti;
 		Drop ("Eat1");
-		Assert.InRange (game.Ti - time, 1.29f, 1.3f);
+		Assert.Equal (1.3f - Engine.Step, game.Ti - time, 3);
 		Drop ("Rock");
 		Assert.InRange (PlayerPrefs.GetInt ("Pack"), 1, 2);
 		while (PlayerPrefs.GetInt ("Pack") < 15) {
@@ -58,6 +65,19 @@ public class MiniGameTests : GameTest
 		Assert.True (On ("GmOv"));
 		Engine.Run (10);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Money"));
+	}
+
+	[Fact]
+	public void ARoundThatEndsWithACoinStillUpIsPaidAtOnce ()
+	{
+		Play (0, 50);
+		Click ("Job", "WorkGl", 1);
+		Click ("Pause", "GoPlay");
+		Drop ("Money");
+		new GameObject ("Money");
+		Get<Mini_game_1> ("Canvas").Ti = 0;
+		Engine.Run (1);
+		Assert.Equal ((true, 1), (On ("GmOv"), PlayerPrefs.GetInt ("Money")));
 	}
 
 	/// <summary>Puts an object into the bag, where the next frame's physics finds it.</summary>

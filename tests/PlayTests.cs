@@ -124,7 +124,7 @@ public class PlayTests : GameTest
 		Click ("MouseN", "BuyMouseN");
 		Click ("MonN", "BuyMonN");
 		Assert.Equal (1000, buy.Money);
-		Assert.Equal ("", Text ("MonMonN"));
+		Assert.Equal ("Куплено", Text ("MonMonN"));
 		Click ("Back", "Start");
 		Assert.Equal (("Sistem1", "Monitor2", "Keyboard1", "Mouse1"), (Sprite ("Sistem(Clone)"), Sprite ("Monitor(Clone)"), Sprite ("Keyboard(Clone)"), Sprite ("Mouse(Clone)")));
 	}
@@ -169,8 +169,14 @@ public class PlayTests : GameTest
 		Assert.Equal ((30, 0.5f), (buy.Eat, PlayerPrefs.GetFloat ("st2")));
 		Click ("Hacked", "WorkGl", 4);
 		Assert.Equal ((30, "Play"), (buy.Eat, Engine.Scene));
+		// The advanced monitor and system replace the basic boosts: 0.2 + 0.5 + 0.9.
+		PlayerPrefs.SetInt ("Monitor", 2);
+		PlayerPrefs.SetInt ("Sistem", 2);
+		Click ("Work", "GoWork");
+		Click ("Beg", "WorkGl", 2);
+		Assert.Equal (0.4f + 1.6f, PlayerPrefs.GetFloat ("st1"), 3);
 		Click ("Catch", "WorkGl", 1);
-		Assert.Equal (("Mini-game_1", 25), (Engine.Scene, PlayerPrefs.GetInt ("Eat")));
+		Assert.Equal (("Mini-game_1", 20), (Engine.Scene, PlayerPrefs.GetInt ("Eat")));
 	}
 
 	[Fact]
@@ -195,6 +201,20 @@ public class PlayTests : GameTest
 		PlayerPrefs.SetFloat ("st2", 60);
 		Click ("Up", "StatS", 1);
 		Assert.Equal ((1, 0, 1f, "промоутер"), (PlayerPrefs.GetInt ("Stat2"), PlayerPrefs.GetInt ("Stat1"), PlayerPrefs.GetFloat ("st1"), Text ("Status")));
+		// Progress past the next rank's bound still promotes, one rank a call.
+		PlayerPrefs.SetFloat ("st2", 260);
+		Click ("Up", "StatS", 1);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Stat2"));
+		Click ("Up", "StatS", 1);
+		Assert.Equal ((3, "опытный работник"), (PlayerPrefs.GetInt ("Stat2"), Text ("Status")));
+		PlayerPrefs.SetFloat ("st1", 250);
+		Click ("Up", "StatS", 0);
+		Assert.Equal ((1, 0), (PlayerPrefs.GetInt ("Stat1"), PlayerPrefs.GetInt ("Stat2")));
+		Click ("Up", "StatS", 0);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Stat1"));
+		PlayerPrefs.SetFloat ("st2", 160);
+		Click ("Up", "StatS", 1);
+		Assert.Equal ((0, 1), (PlayerPrefs.GetInt ("Stat1"), PlayerPrefs.GetInt ("Stat2")));
 
 		Click ("Static", "GoStat");
 		Assert.True (!On ("Stat") && On ("HomeG"));
@@ -270,10 +290,13 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void TheHomeScreenShowsABanner ()
+	public void TheHomeScreenShowsABannerUntilItIsLeft ()
 	{
 		Play ();
 		Assert.Contains ("Ad: banner YOUR_AD_UNIT_ID shown at the Bottom", Output.ToString ());
+		int shown = Output.ToString ().Length;
+		Click ("Exit", "ExitS");
+		Assert.Contains ("Ad: banner YOUR_AD_UNIT_ID destroyed", Output.ToString ().Substring (shown));
 	}
 
 	[Fact]
