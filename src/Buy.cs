@@ -29,7 +29,7 @@ public class Buy : MonoBehaviour
 	private const string ach6 = "YOUR_ACHIEVEMENT_ID_6";
 	private const string banner = "YOUR_AD_UNIT_ID";
 	private bool sw;
-	private BannerView bv;
+	private BannerView bannerView;
 
 	/// <summary>
 	/// A banner request is made on every Start; the test devices in the builder get test ads
@@ -42,9 +42,9 @@ public class Buy : MonoBehaviour
 		AnimMon = GameObject.Find ("DollarsM").GetComponent <Animator>();
 		dead = PlayerPrefs.GetInt("Dead");
 
-		bv = new BannerView (banner, AdSize.Banner, AdPosition.Bottom);
-		AdRequest ar  = new AdRequest.Builder().AddTestDevice(AdRequest.TestDeviceSimulator).AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
-		bv.LoadAd (ar);
+		bannerView = new BannerView (banner, AdSize.Banner, AdPosition.Bottom);
+		AdRequest request = new AdRequest.Builder().AddTestDevice(AdRequest.TestDeviceSimulator).AddTestDevice("YOUR_TEST_DEVICE_ID").Build();
+		bannerView.LoadAd (request);
 
 		// Until the Tutorial key is 1 the tutorial starts at step 0 (TutI starts at 0, plus -1,
 		// then the switch runs on -1 and matches nothing; the first forward click brings it to 0).
@@ -63,7 +63,7 @@ public class Buy : MonoBehaviour
 
 	void OnDestroy ()
 	{
-		bv.Destroy ();
+		bannerView.Destroy ();
 	}
 
 	void Update () 

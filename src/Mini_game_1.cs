@@ -14,8 +14,8 @@ public class Mini_game_1 : MonoBehaviour {
 	bool pause;
 	bool gmov;
 	bool nagr;
-	const string bannerG = "ca-app-pub-0000000000000000/0000000000";
-	GoogleMobileAds.Api.InterstitialAd addd;
+	const string interstitialId = "ca-app-pub-0000000000000000/0000000000";
+	GoogleMobileAds.Api.InterstitialAd interstitial;
 	void Start () {
 		nagr = false;
 		pause = true;
@@ -36,7 +36,6 @@ public class Mini_game_1 : MonoBehaviour {
 		PlayerPrefs.SetInt ("ScoreM1", 0);
 		PlayerPrefs.SetInt ("Pack", 0);
 		Time.timeScale = 1;
-		GoogleMobileAds.Api.AdRequest requesttt = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
 	}
 	void Update () {
 
@@ -69,10 +68,10 @@ public class Mini_game_1 : MonoBehaviour {
 			GameObject.Find("ScoreR").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("ScoreM2").ToString();
 
 			if(nagr == false){
-				addd = new GoogleMobileAds.Api.InterstitialAd( bannerG );
-				GoogleMobileAds.Api.AdRequest reqq = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
-				addd.LoadAd(reqq);
-				addd.OnAdLoaded +=OnLoad;
+				interstitial = new GoogleMobileAds.Api.InterstitialAd( interstitialId );
+				GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
+				interstitial.LoadAd(request);
+				interstitial.OnAdLoaded +=OnLoad;
 				// Range 1 to 6, so with "Book" there is a 1 in 6 chance the coins are doubled,
 				// e.g. a score of 7 pays 14.
 				sh = UnityEngine.Random.RandomRange(1,7);
@@ -90,11 +89,11 @@ public class Mini_game_1 : MonoBehaviour {
 		
 	}
 	public void OnLoad(object Send, System.EventArgs arg){
-		addd.Show ();
+		interstitial.Show ();
 	}
 	void OnDestroy(){
-		if (addd != null)
-			addd.Destroy ();
+		if (interstitial != null)
+			interstitial.Destroy ();
 	}
 	void Arm(bool active, float x){
 		if (active == true) {

@@ -14,10 +14,10 @@ public class Mini_game_3 : MonoBehaviour {
 	bool interv;
 	bool StartGame;
 	 bool Mon;
-	GoogleMobileAds.Api.InterstitialAd addd;
-	GoogleMobileAds.Api.BannerView bannerViewww;
+	GoogleMobileAds.Api.InterstitialAd interstitial;
+	GoogleMobileAds.Api.BannerView bannerView;
 	const string banner = "ca-app-pub-0000000000000000/1111111111";
-	const string bannerG = "ca-app-pub-0000000000000000/0000000000";
+	const string interstitialId = "ca-app-pub-0000000000000000/0000000000";
 	void Start () {
 
 		resh ();
@@ -36,9 +36,9 @@ public class Mini_game_3 : MonoBehaviour {
 		GameObject.Find ("EndGame").GetComponent<Canvas> ().enabled = false;
 		GameObject.Find ("StartM").GetComponent<Canvas> ().enabled = true;
 
-		bannerViewww = new GoogleMobileAds.Api.BannerView( banner, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
-		GoogleMobileAds.Api.AdRequest requesttt = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
-		bannerViewww.LoadAd(requesttt);
+		bannerView = new GoogleMobileAds.Api.BannerView( banner, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
+		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
+		bannerView.LoadAd(request);
 	}
 	void resh(){
 		// The first call in Start does nothing here, because StartGame only turns true when button
@@ -146,10 +146,10 @@ public class Mini_game_3 : MonoBehaviour {
 			GameObject.Find("ScrLoc").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("ScrLoc").ToString();
 			GameObject.Find("ScrGl").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("ScrGl").ToString();
 			if(Mon == true){
-				addd = new GoogleMobileAds.Api.InterstitialAd( bannerG );
-				GoogleMobileAds.Api.AdRequest reqq = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
-				addd.LoadAd(reqq);
-				addd.OnAdLoaded +=OnLoad;
+				interstitial = new GoogleMobileAds.Api.InterstitialAd( interstitialId );
+				GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
+				interstitial.LoadAd(request);
+				interstitial.OnAdLoaded +=OnLoad;
 				// Level 2 adds three times the score on top of the tiered reward below, but only
 				// the tiered amount is shown.
 				if(PlayerPrefs.GetInt ("Sistem") == 2){
@@ -175,12 +175,12 @@ public class Mini_game_3 : MonoBehaviour {
 	}
 
 	public void OnLoad(object Send, System.EventArgs arg){
-		addd.Show ();
+		interstitial.Show ();
 	}
 	void OnDestroy(){
-		bannerViewww.Destroy ();
-		if (addd != null)
-			addd.Destroy ();
+		bannerView.Destroy ();
+		if (interstitial != null)
+			interstitial.Destroy ();
 	}
 	void Update () {
 		Timer1();

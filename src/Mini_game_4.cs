@@ -41,8 +41,8 @@ public class Mini_game_4 : MonoBehaviour
 
 		public Camera cam;
 		private const string banner = "YOUR_BANNER_AD_UNIT_ID";
-		private const string bannerG = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		private InterstitialAd addd;
+		private const string interstitialId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		private InterstitialAd interstitial;
 		private BannerView bannerView;
 
 		/// <summary>
@@ -293,14 +293,14 @@ public class Mini_game_4 : MonoBehaviour
 						GameObject.Find ("ScrG").GetComponent<Text> ().text = PlayerPrefs.GetInt ("ScrGl1").ToString ();
 			
 						if (Mon == true) {
-								addd = new InterstitialAd (bannerG);
+								interstitial = new InterstitialAd (interstitialId);
 								AdRequest request = new AdRequest.Builder ()
 											.AddTestDevice ("SIMULATOR")
 											.AddTestDevice ("YOUR_TEST_DEVICE_ID")
 											.Build ();
-								addd.LoadAd (request);
+								interstitial.LoadAd (request);
 								// Shows the interstitial as soon as it finishes loading.
-								addd.OnAdLoaded += OnLoad;
+								interstitial.OnAdLoaded += OnLoad;
 
 								// A negative score is deducted from money only when the balance is
 								// above 20. For example, money 25 and score -3 gives 22.
@@ -337,14 +337,14 @@ public class Mini_game_4 : MonoBehaviour
 
 		public void OnLoad (object Send, System.EventArgs arg)
 		{
-				addd.Show ();
+				interstitial.Show ();
 		}
 
 		private void OnDestroy ()
 		{
 				bannerView.Destroy ();
-				if (addd != null)
-						addd.Destroy ();
+				if (interstitial != null)
+						interstitial.Destroy ();
 		}
 
 		private void Update ()
