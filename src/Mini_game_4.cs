@@ -66,7 +66,7 @@ public class Mini_game_4 : MonoBehaviour
 
 				bannerView = new BannerView (banner, AdSize.Banner, AdPosition.Top);
 				AdRequest request = new AdRequest.Builder ()
-											.AddTestDevice ("SIMULATOR")
+											.AddTestDevice (AdRequest.TestDeviceSimulator)
 											.AddTestDevice ("YOUR_TEST_DEVICE_ID")
 											.Build ();
 				bannerView.LoadAd (request);
@@ -295,7 +295,7 @@ public class Mini_game_4 : MonoBehaviour
 						if (Mon == true) {
 								interstitial = new InterstitialAd (interstitialId);
 								AdRequest request = new AdRequest.Builder ()
-											.AddTestDevice ("SIMULATOR")
+											.AddTestDevice (AdRequest.TestDeviceSimulator)
 											.AddTestDevice ("YOUR_TEST_DEVICE_ID")
 											.Build ();
 								interstitial.LoadAd (request);
@@ -417,19 +417,19 @@ public class Mini_game_4 : MonoBehaviour
 		private void Del ()
 		{
 				if (GameObject.Find ("M1P") != null) {
-						Destroy (GameObject.Find ("M1P").gameObject);	
+						Destroy (GameObject.Find ("M1P"));	
 				}
 		
 				if (GameObject.Find ("M2P1") != null) {
-						Destroy (GameObject.Find ("M2P1").gameObject);	
+						Destroy (GameObject.Find ("M2P1"));	
 				}
 		
 				if (GameObject.Find ("M2P2") != null) {
-						Destroy (GameObject.Find ("M2P2").gameObject);	
+						Destroy (GameObject.Find ("M2P2"));	
 				}
 		
 				if (GameObject.Find ("M2P3") != null) {
-						Destroy (GameObject.Find ("M2P3").gameObject);	
+						Destroy (GameObject.Find ("M2P3"));	
 				}
 
 				// Every clear is followed by a new round, or by the end screen once EndGame is
