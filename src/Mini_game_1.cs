@@ -121,7 +121,7 @@ public class Mini_game_1 : MonoBehaviour {
 			// These exact resolutions get a narrower spawn band of -3.3 to 3.5; all others use -6
 			// to 6.5.
 			if (Screen.width == 800 && Screen.height == 1280 || Screen.width == 600 && Screen.height == 1024 ||Screen.width == 480 && Screen.height == 800 ||Screen.width == 320 && Screen.height == 480 || Screen.width == 480 && Screen.height == 854) {
-				GameObject ob = Instantiate (Money [monS])as GameObject;
+				GameObject ob = Instantiate (Money [monS]);
 				ob.GetComponent<Transform> ().position = new Vector3 (Random.Range (-3.3f, 3.5f), Random.Range (8, 16), 80);
 				// Strips "(Clone)" because the bag and Delet match objects by their exact names.
 				ob.name = Money [monS].name.Replace ("(Clone)", string.Empty);
@@ -129,7 +129,7 @@ public class Mini_game_1 : MonoBehaviour {
 				s = Random.Range (2, 7);
 			} 
 			else{
-			GameObject ob1 = Instantiate (Money [monS])as GameObject;
+			GameObject ob1 = Instantiate (Money [monS]);
 			ob1.GetComponent<Transform> ().position = new Vector3 (Random.Range (-6, 6.5f), Random.Range (8, 16), 80);
 			ob1.name = Money [monS].name.Replace ("(Clone)", string.Empty);
 			Money [monS].name = Money [monS].name.Replace ("(Clone)", string.Empty);
@@ -170,7 +170,7 @@ public class Mini_game_1 : MonoBehaviour {
 	}
 	void Delet(){
 		if(GameObject.Find ("Money")!=null){
-		Destroy(GameObject.Find ("Money").gameObject);
+		Destroy(GameObject.Find ("Money"));
 		Destroy(GameObject.Find ("Eat1"));
 		Destroy(GameObject.Find ("Eat2"));
 		Destroy(GameObject.Find ("Rock"));

@@ -51,19 +51,19 @@ public class SaveLoad : MonoBehaviour
 		switch (Monitor) 
 		{
 		case 0: 
-			GameObject Mon1 = Instantiate (MonPref) as GameObject;
+			GameObject Mon1 = Instantiate (MonPref);
 			Mon1.GetComponent <SpriteRenderer>().sprite = MonSp[0];
 			Mon1.GetComponent <Transform>().localScale = new Vector3 (0.54f, 0.54f, 0.54f);
 			Mon1.transform.position = new Vector3(1.01f,	0.81f,	-1.0f);
 		break;
 		case 1: 
-			GameObject Mon2 = Instantiate (MonPref) as GameObject;
+			GameObject Mon2 = Instantiate (MonPref);
 			Mon2.GetComponent <SpriteRenderer>().sprite = MonSp[1];
 			Mon2.GetComponent <Transform>().localScale = new Vector3 (1.1f, 1.1f, 1.1f);
 			Mon2.transform.position = new Vector3(0.88f	,0.79f	,-1.0f);
 				break;
 		case 2: 
-			GameObject Mon3 = Instantiate (MonPref) as GameObject;
+			GameObject Mon3 = Instantiate (MonPref);
 			Mon3.GetComponent <SpriteRenderer>().sprite = MonSp[2];
 			Mon3.GetComponent <Transform>().localScale = new Vector3 (1.1f, 1.1f, 1.1f);
 			Mon3.transform.position = new Vector3(0.939f	,1.002f	,-1.0f);
@@ -74,13 +74,13 @@ public class SaveLoad : MonoBehaviour
 		switch (Key) 
 		{
 		case 0: 
-			GameObject Key1 = Instantiate (KeyPref) as GameObject;
+			GameObject Key1 = Instantiate (KeyPref);
 			Key1.GetComponent <SpriteRenderer>().sprite = KeySp[0];
 			Key1.GetComponent <Transform>().localScale = new Vector3 (1.387f, 1.387f, 1.387f);
 			Key1.transform.position = new Vector3(1.338f,	-0.131f,	-0.970f);
 			break;
 		case 1: 
-			GameObject Key2 = Instantiate (KeyPref) as GameObject;
+			GameObject Key2 = Instantiate (KeyPref);
 			Key2.GetComponent <SpriteRenderer>().sprite = KeySp[1];
 			Key2.GetComponent <Transform>().localScale = new Vector3 (1.387f, 1.387f, 1.387f);
 			Key2.transform.position = new Vector3(0.981f ,	-0.182f	,-0.970f);
@@ -92,13 +92,13 @@ public class SaveLoad : MonoBehaviour
 		switch (Mouse) 
 		{
 		case 0: 
-			GameObject Mouse1 = Instantiate (MousePref) as GameObject;
+			GameObject Mouse1 = Instantiate (MousePref);
 			Mouse1.GetComponent <SpriteRenderer>().sprite = MouseSp[0];
 			Mouse1.GetComponent <Transform>().localScale = new Vector3 (1.387f, 1.387f, 1.387f);
 			Mouse1.transform.position = new Vector3(-0.314f,	0.152f	,-0.970f);
 			break;
 		case 1: 
-			GameObject Mouse2 = Instantiate (MousePref) as GameObject;
+			GameObject Mouse2 = Instantiate (MousePref);
 			Mouse2.GetComponent <SpriteRenderer>().sprite = MouseSp[1];
 			Mouse2.GetComponent <Transform>().localScale = new Vector3 (1.387f, 1.387f, 1.387f);
 			Mouse2.transform.position = new Vector3(-0.314f,	0.152f	,-0.970f);
@@ -111,7 +111,7 @@ public class SaveLoad : MonoBehaviour
 		switch (Cheir) 
 		{
 		case 0: 
-			GameObject Cheir1 = Instantiate (CheirPref) as GameObject;
+			GameObject Cheir1 = Instantiate (CheirPref);
 			Cheir1.GetComponent <SpriteRenderer>().sprite = CheirSp[0];
 			Cheir1.GetComponent <Transform>().localScale = new Vector3 (1.387f, 1.387f, 1.387f);
 			Cheir1.transform.position = new Vector3(0.050f	,-1.940f	,-0.980f);
@@ -122,19 +122,19 @@ public class SaveLoad : MonoBehaviour
 		switch (Sistem) 
 		{
 		case 0: 
-			GameObject Sistem1 = Instantiate (SistemPref) as GameObject;
+			GameObject Sistem1 = Instantiate (SistemPref);
 			Sistem1.GetComponent <SpriteRenderer>().sprite = SistemSp[0];
 			Sistem1.GetComponent <Transform>().localScale = new Vector3 (1.387f, 1.387f, 1.387f);
 			Sistem1.transform.position = new Vector3(2.370f	,-2.030f	,-0.900f);
 			break;
 		case 1: 
-			GameObject Sistem2 = Instantiate (SistemPref) as GameObject;
+			GameObject Sistem2 = Instantiate (SistemPref);
 			Sistem2.GetComponent <SpriteRenderer>().sprite = SistemSp[1];
 			Sistem2.GetComponent <Transform>().localScale = new Vector3 (1.5f, 1.5f, 1.5f);
 			Sistem2.transform.position = new Vector3(2.370f	,-2.030f	,-0.900f);
 			break;
 		case 2: 
-			GameObject Sistem3 = Instantiate (SistemPref) as GameObject;
+			GameObject Sistem3 = Instantiate (SistemPref);
 			Sistem3.GetComponent <SpriteRenderer>().sprite = SistemSp[2];
 			Sistem3.GetComponent <Transform>().localScale = new Vector3 (1.2f, 1.2f, 1.2f);
 			Sistem3.transform.position = new Vector3(2.460f	,-1.980f	,-0.900f);

@@ -39,7 +39,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component> ();
 		public string tag = "Untagged";
 		public Transform transform { get; internal set; }
-		public GameObject gameObject => this;
 
 		/// <summary>A new object is live in the scene at once.</summary>
 		public GameObject (string name) : this (name, true)
