@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Mini_game_3 : MonoBehaviour {
 
-	int c1;
+	int answer;
 	int scr;
 	public int[] Mass = new int[3];
 	float Timer= 10f;
@@ -44,7 +44,7 @@ public class Mini_game_3 : MonoBehaviour {
 		// The first call in Start does nothing here, because StartGame only turns true when button
 		// 4 is pressed.
 		if(StartGame == true &&  EndGame == false) {
-			int a,b,c,d,e;bool retry;
+			int a,b,e;bool retry;
 		
 			Mass[0] = -99;
 			Mass[1] = -99;
@@ -58,8 +58,7 @@ public class Mini_game_3 : MonoBehaviour {
 			b = Random.Range (1, 10);
 			
 			if (e == 1) {
-				c = a +b;d = c;
-				c1 = c;
+				answer = a + b;
 				GameObject.Find ("Pr").GetComponent<UnityEngine.UI.Text> ().text = a.ToString () + "+" + b.ToString () + "=";
 				// e from 0 to 15 puts the right answer in slot 1, 0 or 2 for 6, 6 and 4 of the 16
 				// values.
@@ -68,9 +67,9 @@ public class Mini_game_3 : MonoBehaviour {
 				if (e >= 0 && e <=5) {
 					// Each wrong answer is the right one minus 1 to 3; two equal choices cause a
 					// redraw, so the three shown values always differ.
-					Mass [2] = d + -Random.Range (1, 4);
-					Mass [1] = d;
-					Mass [0] = d + -Random.Range (1, 4);
+					Mass [2] = answer - Random.Range (1, 4);
+					Mass [1] = answer;
+					Mass [0] = answer - Random.Range (1, 4);
 					if (Mass [1] == Mass [2] || Mass [0] == Mass [2] || Mass [0] == Mass[1]) {
 					retry = true; continue;
 				} else {
@@ -78,17 +77,17 @@ public class Mini_game_3 : MonoBehaviour {
 				}
 				
 					
-				} else if (e >=6 && e <= 11) {Mass [2] = d + -Random.Range (1, 4);
-					Mass [1] = d + -Random.Range (1, 4);
-					Mass [0] = d;
+				} else if (e >=6 && e <= 11) {Mass [2] = answer - Random.Range (1, 4);
+					Mass [1] = answer - Random.Range (1, 4);
+					Mass [0] = answer;
 					if (Mass [1] == Mass [2] || Mass [0] == Mass [2] || Mass [0] == Mass[1]) {
 					retry = true; continue;
 				} else {
 					TextABC ();
 				}
-				}else if (e >=12 && e <= 16) {Mass [2] = d;
-					Mass [1] = d + -Random.Range (1, 4);
-					Mass [0] = d + -Random.Range (1, 4);
+				}else if (e >=12 && e <= 16) {Mass [2] = answer;
+					Mass [1] = answer - Random.Range (1, 4);
+					Mass [0] = answer - Random.Range (1, 4);
 					if (Mass [1] == Mass [2] || Mass [0] == Mass [2] || Mass [0] == Mass[1]) {
 					retry = true; continue;
 				} else {
@@ -98,31 +97,30 @@ public class Mini_game_3 : MonoBehaviour {
 					
 			}
 			if (e == 0) {
-				c = a - b;d = c;
-				c1 = c;
+				answer = a - b;
 				GameObject.Find ("Pr").GetComponent<UnityEngine.UI.Text> ().text = a.ToString () + "-" + b.ToString () + "=";
 				e = Random.Range (0, 16);
 			if (e >= 0 && e <= 5) {
-				Mass [2] = d + -Random.Range (1, 4);
-				Mass [1] = d;
-				Mass [0] = d + -Random.Range (1, 4);
+				Mass [2] = answer - Random.Range (1, 4);
+				Mass [1] = answer;
+				Mass [0] = answer - Random.Range (1, 4);
 				if (Mass [1] == Mass [2] || Mass [0] == Mass [2] || Mass [0] == Mass[1]) {
 					retry = true; continue;
 				} else {
 					TextABC ();
 				}
 
-			} else if (e >=6 && e <= 11) {Mass [2] = d + -Random.Range (1, 4);
-				Mass [1] = d + -Random.Range (1, 4);
-				Mass [0] = d;
+			} else if (e >=6 && e <= 11) {Mass [2] = answer - Random.Range (1, 4);
+				Mass [1] = answer - Random.Range (1, 4);
+				Mass [0] = answer;
 				if (Mass [1] == Mass [2] || Mass [0] == Mass [2] || Mass [0] == Mass[1]) {
 					retry = true; continue;
 				} else {
 					TextABC ();
 				}
-			}else if (e >=12 && e <= 16) {Mass [2] = d;
-				Mass [1] = d + -Random.Range (1, 4);
-				Mass [0] = d + -Random.Range (1, 4);
+			}else if (e >=12 && e <= 16) {Mass [2] = answer;
+				Mass [1] = answer - Random.Range (1, 4);
+				Mass [0] = answer - Random.Range (1, 4);
 				if (Mass [1] == Mass [2] || Mass [0] == Mass [2] || Mass [0] == Mass[1]) {
 					retry = true; continue;
 				} else {
@@ -183,7 +181,7 @@ public class Mini_game_3 : MonoBehaviour {
 			interstitial.Destroy ();
 	}
 	void Update () {
-		Timer1();
+		CountDown();
 	}
 	/// <summary>
 	/// Buttons 1 to 3 answer with slots 0 to 2 and button 4 starts the quiz; button 5 exits even
@@ -192,7 +190,7 @@ public class Mini_game_3 : MonoBehaviour {
 	public void pres(int btn){
 		if(EndGame == false){
 			if (btn ==1) {
-				if (c1 == Mass [0]) {
+				if (answer == Mass [0]) {
 					scr++;
 					resh ();
 					Timer +=Random.RandomRange(0.1f,1f);
@@ -203,7 +201,7 @@ public class Mini_game_3 : MonoBehaviour {
 				}
 			}
 			if (btn ==2) {
-				if (c1 == Mass [1]) {
+				if (answer == Mass [1]) {
 					scr++;
 					resh ();
 					Timer +=Random.RandomRange(0.1f,1f);
@@ -214,7 +212,7 @@ public class Mini_game_3 : MonoBehaviour {
 				}
 			}
 			if (btn ==3) {
-				if (c1 == Mass [2]) {
+				if (answer == Mass [2]) {
 					scr++;
 					resh ();
 					Timer +=Random.RandomRange(0.1f,1f);
@@ -241,7 +239,7 @@ public class Mini_game_3 : MonoBehaviour {
 		GameObject.Find ("TextB").GetComponent<UnityEngine.UI.Text>().text = Mass[1].ToString();
 		GameObject.Find ("TextC").GetComponent<UnityEngine.UI.Text>().text = Mass[2].ToString();
 	}
-	void Timer1(){
+	void CountDown(){
 		if(StartGame == true){
 			// Falls by the seconds that the frame took.
 			Timer = Timer - Time.deltaTime;
