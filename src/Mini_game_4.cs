@@ -13,19 +13,19 @@ public class Mini_game_4 : MonoBehaviour
 		public GameObject[] MP;
 		public Sprite[] M;
 		/// <summary>
-		/// Det is the top picture. DetB, DetBB and DetBBB fill the lower slots placed at x -5.25,
-		/// 5.42 and 0.1.
+		/// Sprite indices into M: topPicture is the top picture; slot1Picture, slot2Picture and
+		/// slot3Picture fill the lower slots placed at x -5.25, 5.42 and 0.1.
 		/// </summary>
-		private int Det;
-		private int DetB;
-		private int DetBB;
-		private int DetBBB;
+		private int topPicture;
+		private int slot1Picture;
+		private int slot2Picture;
+		private int slot3Picture;
 
 		/// <summary>
 		/// Index of the lower slot (0..2) that holds the match. Update checks taps against the
 		/// object with the matching name suffix.
 		/// </summary>
-		private int k;
+		private int matchSlot;
 		private int score;
 
 		private bool EndGame;
@@ -79,31 +79,32 @@ public class Mini_game_4 : MonoBehaviour
 				if (EndGame == false) {	
 						// Integer RandomRange excludes its upper bound, so any index into M can be
 						// picked.
-						Det = Random.RandomRange (0, M.Length);			
+						topPicture = Random.RandomRange (0, M.Length);			
 			
 						GameObject mini = Instantiate (MP [0]);
 						// Clone names must stay exactly as Del and Update look them up. The top
 						// picture relies on the MP[0] name, and the slots rely on the MP[1] name
 						// plus the suffix 1, 2 or 3.
 						mini.name = mini.name.Replace ("(Clone)", string.Empty);
-						mini.GetComponent<SpriteRenderer> ().sprite = M [Det];
+						mini.GetComponent<SpriteRenderer> ().sprite = M [topPicture];
 						mini.transform.position = new Vector3 (0.07f, 1.49f, -0.03f);
 
 						// 0, 1 or 2. This selects which lower slot gets the matching picture.
-						k = Random.RandomRange (0, 3);
+						matchSlot = Random.RandomRange (0, 3);
 
-						// When this slot is the match (k == 0) the loop exits after one pick and
-						// is overwritten with Det below. Otherwise it rerolls until the pick
-						// differs from Det. Without enough distinct sprites in M it cannot finish.
+						// When this slot is the match (matchSlot == 0) the loop exits after one pick
+						// and is overwritten with topPicture below. Otherwise it rerolls until the
+						// pick differs from topPicture. Without enough distinct sprites in M it cannot
+						// finish.
 						do {
-								DetB = Random.RandomRange (0, M.Length);	
-						} while ((DetB == Det || DetB == DetBB) && k != 0);
+								slot1Picture = Random.RandomRange (0, M.Length);	
+						} while ((slot1Picture == topPicture || slot1Picture == slot2Picture) && matchSlot != 0);
 
-						if (k == 0)
-								DetB = Det;
+						if (matchSlot == 0)
+								slot1Picture = topPicture;
 			
 						// Only sprite indices 0..5 spawn a picture here.
-						switch (DetB) {
+						switch (slot1Picture) {
 						case 0:
 								GameObject mini1 = Instantiate (MP [1]);
 								mini1.name = mini1.name.Replace ("(Clone)", "1");
@@ -154,14 +155,14 @@ public class Mini_game_4 : MonoBehaviour
 						}
 
 						do {
-								DetBB = Random.RandomRange (0, M.Length);	
-						} while ((DetBB == Det || DetBB == DetB) && k != 1);
+								slot2Picture = Random.RandomRange (0, M.Length);	
+						} while ((slot2Picture == topPicture || slot2Picture == slot1Picture) && matchSlot != 1);
 
-						if (k == 1)
-								DetBB = Det;
+						if (matchSlot == 1)
+								slot2Picture = topPicture;
 
 
-						switch (DetBB) {
+						switch (slot2Picture) {
 						case 0:
 								GameObject mini7 = Instantiate (MP [1]);
 								mini7.name = mini7.name.Replace ("(Clone)", "2");
@@ -216,14 +217,14 @@ public class Mini_game_4 : MonoBehaviour
 						// With a match already placed, M needs at least three sprites for this
 						// loop to end.
 						do {
-								DetBBB = Random.RandomRange (0, M.Length);			
-						} while ((DetBBB == Det || DetBBB == DetB || DetBBB == DetBB) && k != 2);
+								slot3Picture = Random.RandomRange (0, M.Length);			
+						} while ((slot3Picture == topPicture || slot3Picture == slot1Picture || slot3Picture == slot2Picture) && matchSlot != 2);
 
-						if (k == 2)
-								DetBBB = Det;
+						if (matchSlot == 2)
+								slot3Picture = topPicture;
 
 
-						switch (DetBBB) {
+						switch (slot3Picture) {
 						case 0:
 								GameObject mini13 = Instantiate (MP [1]);
 								mini13.name = mini13.name.Replace ("(Clone)", "3");
@@ -358,17 +359,17 @@ public class Mini_game_4 : MonoBehaviour
 						// Any hit that is not the correct slot counts as a miss. That includes the
 						// top picture and the wrong slots.
 						if (Physics.Raycast (ray, out hit)) {
-								if (k == 0 && hit.collider.name == "M2P1") {
+								if (matchSlot == 0 && hit.collider.name == "M2P1") {
 										score = score + 1;
 										Del ();
 										// A hit adds 0.1 to 1.2 seconds. A miss removes 1.0 to 2.5
 										// seconds. Both outcomes rebuild the round through Del.
 										Ti = Ti + Random.RandomRange (0.1f, 1.2f);
-								} else if (k == 1 && hit.collider.name == "M2P2") {
+								} else if (matchSlot == 1 && hit.collider.name == "M2P2") {
 										score = score + 1;
 										Del ();
 										Ti = Ti + Random.RandomRange (0.1f, 1.2f);
-								} else if (k == 2 && hit.collider.name == "M2P3") {
+								} else if (matchSlot == 2 && hit.collider.name == "M2P3") {
 										score = score + 1;
 										Del ();
 										Ti = Ti + Random.RandomRange (0.1f, 1.2f);
