@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class MiniGame1_PackObj : MonoBehaviour {
 
-	private int m;
-	private int b;
+	private int money;
+	private int pack;
 
 
 	void OnTriggerEnter(Collider col)
@@ -15,18 +15,18 @@ public class MiniGame1_PackObj : MonoBehaviour {
 		if(col.name == "Money"){
 			// Every caught object lowers Mini_game_1.a, the live-object count, so that a new
 			// object can be spawned in its place.
-			m++;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
+			money++;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
 		}
 		if(col.name == "Rubish1"){
-			b++;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
+			pack++;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
 		}
 		if(col.name =="Rubish2"){
-			b++;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
+			pack++;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
 		}
 		if(col.name=="Rock"){
 			// A rock adds 1 or 2 to the pack, because Random.Range on ints leaves out its upper
 			// bound.
-			b+=Random.Range(1,3);Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
+			pack+=Random.Range(1,3);Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
 		}
 		if(col.name=="Eat1"){
 			GameObject.Find("Canvas").GetComponent<Mini_game_1>().Ti += 1.3f;Destroy(col.gameObject);GameObject.Find ("Canvas").GetComponent<Mini_game_1>().a -= 1;
@@ -36,7 +36,7 @@ public class MiniGame1_PackObj : MonoBehaviour {
 		}
 		// Runs on every trigger, including unmatched names, so the stored values always equal the
 		// running totals.
-		Conteiner (m,b);
+		Conteiner (money,pack);
 	}
 	void Conteiner(int mon,int back){
 		PlayerPrefs.SetInt("ScoreM1",mon);

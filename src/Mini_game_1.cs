@@ -5,19 +5,19 @@ public class Mini_game_1 : MonoBehaviour {
 	public GameObject[] Money;
 	public float Ti;
 	public Camera cam;
-	float d=0.01f;
+	float blink=0.01f;
 	int score;
 	int monS;
-	int sh;
+	int roll;
 	public int a = 1;
 	public int s = 2;
 	bool pause;
 	bool gmov;
-	bool nagr;
+	bool paid;
 	const string interstitialId = "ca-app-pub-0000000000000000/0000000000";
 	GoogleMobileAds.Api.InterstitialAd interstitial;
 	void Start () {
-		nagr = false;
+		paid = false;
 		pause = true;
 		gmov = false;
 		GameObject.Find ("Canvas").GetComponent<Canvas> ().enabled = false;
@@ -40,8 +40,8 @@ public class Mini_game_1 : MonoBehaviour {
 	void Update () {
 
 		if(pause == true) {
-			d = Mathf.PingPong(Time.time, 1f);	
-			GameObject.Find("Start").GetComponent<UnityEngine.UI.Text>().color = new Color(0,0,0,Mathf.PingPong(d,1f));
+			blink = Mathf.PingPong(Time.time, 1f);	
+			GameObject.Find("Start").GetComponent<UnityEngine.UI.Text>().color = new Color(0,0,0,Mathf.PingPong(blink,1f));
 		}
 		if (pause == false && gmov ==false) {
 			GoMoney();
@@ -58,7 +58,7 @@ public class Mini_game_1 : MonoBehaviour {
 				GameObject.Find ("GmOv").GetComponent<Canvas> ().enabled = true;
 			}
 		}
-		// Runs every frame once the round is over; the nagr flag makes the payout and ad request
+		// Runs every frame once the round is over; the paid flag makes the payout and ad request
 		// happen only once.
 		if (gmov == true) {
 			Delet ();
@@ -67,15 +67,15 @@ public class Mini_game_1 : MonoBehaviour {
 			}
 			GameObject.Find("ScoreR").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("ScoreM2").ToString();
 
-			if(nagr == false){
+			if(paid == false){
 				interstitial = new GoogleMobileAds.Api.InterstitialAd( interstitialId );
 				GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().AddTestDevice(GoogleMobileAds.Api.AdRequest.TestDeviceSimulator).AddTestDevice("TEST_DEVICE_ID").Build();
 				interstitial.LoadAd(request);
 				interstitial.OnAdLoaded +=OnLoad;
 				// Range 1 to 6, so with "Book" there is a 1 in 6 chance the coins are doubled,
 				// e.g. a score of 7 pays 14.
-				sh = UnityEngine.Random.RandomRange(1,7);
-				if(PlayerPrefs.GetInt("Book")==1 && sh == 4){
+				roll = UnityEngine.Random.RandomRange(1,7);
+				if(PlayerPrefs.GetInt("Book")==1 && roll == 4){
 					PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money") + (PlayerPrefs.GetInt ("ScoreM1") *2));
 					GameObject.Find("MnS").GetComponent<UnityEngine.UI.Text>().text = (PlayerPrefs.GetInt ("ScoreM1") *2).ToString();
 				}
@@ -83,7 +83,7 @@ public class Mini_game_1 : MonoBehaviour {
 					PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money") + PlayerPrefs.GetInt ("ScoreM1"));
 					GameObject.Find("MnS").GetComponent<UnityEngine.UI.Text>().text =  PlayerPrefs.GetInt ("ScoreM1").ToString();
 				}
-				nagr = true;
+				paid = true;
 			}
 		}
 		
