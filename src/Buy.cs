@@ -14,7 +14,7 @@ public class Buy : MonoBehaviour
 
 	public int	Money, Eat, Stat1, Stat2, Stat;
 	public float st1, st2;
-	private float d = 0.1f;
+	private float blink = 0.1f;
 	public float boost , boosts;
 
 	private Animator AnimEat, AnimMon;
@@ -28,7 +28,7 @@ public class Buy : MonoBehaviour
 	private const string ach5 = "YOUR_ACHIEVEMENT_ID_5";
 	private const string ach6 = "YOUR_ACHIEVEMENT_ID_6";
 	private const string banner = "YOUR_AD_UNIT_ID";
-	private bool sw;
+	private bool statsShown;
 	private BannerView bannerView;
 
 	/// <summary>
@@ -76,9 +76,9 @@ public class Buy : MonoBehaviour
 				GameObject.Find("Stop!").GetComponent<Text>().enabled = true;
 				// PingPong gives a value bouncing between 0 and 1 over time, used as the warning
 				// alpha so the text blinks.
-				d = Mathf.PingPong(Time.time,1f);
+				blink = Mathf.PingPong(Time.time,1f);
 				// Color components are read as 0 to 1, so 250 saturates to full red.
-				GameObject.Find("Stop!").GetComponent<Text>().color = new Color(250,0,0,Mathf.PingPong(d,1));
+				GameObject.Find("Stop!").GetComponent<Text>().color = new Color(250,0,0,Mathf.PingPong(blink,1));
 			} else GameObject.Find("Stop!").GetComponent<Text>().enabled = false;
 
 		// The countdown is shown and saved before this frame's reset to 5, so the display lags one
@@ -632,7 +632,7 @@ public class Buy : MonoBehaviour
 
 		/// <summary>
 		/// Stats can only be toggled from the home screen; with any menu open the stats button is
-		/// disabled instead. sw records whether the stats canvas is currently shown.
+		/// disabled instead. statsShown records whether the stats canvas is currently shown.
 		/// </summary>
 		public void GoStat ()
 		{
@@ -649,14 +649,14 @@ public class Buy : MonoBehaviour
 				GameObject.Find ("ScoreMin3").GetComponent<Text> ().text = PlayerPrefs.GetInt ("ScrGl1").ToString ();
 
 				if (GameObject.Find ("BuyMain").GetComponent<Canvas> ().enabled == false && GameObject.Find ("WorkM").GetComponent<Canvas> ().enabled == false && GameObject.Find ("BuyTexn").GetComponent<Canvas> ().enabled == false && GameObject.Find ("BuyEat").GetComponent<Canvas> ().enabled == false) {
-						if (sw == false) {
+						if (statsShown == false) {
 								GameObject.Find ("Stat").GetComponent <Canvas> ().enabled = true;
 								GameObject.Find ("HomeG").GetComponent <Canvas> ().enabled = false;
-								sw = true;
+								statsShown = true;
 						} else {
 								GameObject.Find ("Stat").GetComponent <Canvas> ().enabled = false;
 								GameObject.Find ("HomeG").GetComponent <Canvas> ().enabled = true;
-								sw = false;
+								statsShown = false;
 						}
 				} else {
 						GameObject.Find ("Static").GetComponent <Button> ().enabled = false;
