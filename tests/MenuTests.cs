@@ -4,7 +4,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene "Main": jobs 1 to 4.</summary>
+/// <summary>Scene "Main": the menu.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

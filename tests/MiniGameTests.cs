@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The mini-games, loaded from the work screen: jobs 19 to 21, with their pay rules.</summary>
+/// <summary>The mini-games, loaded from the work screen, with their pay rules.</summary>
 public class MiniGameTests : GameTest
 {
 	static int MoneyBackHome => GameObject.Find ("BuyB").GetComponent<Buy> ().Money;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Scene "Play": jobs 5 to 18, then the rules they rest on.</summary>
+/// <summary>Scene "Play": the room, its shop, work and stats, then the rules they rest on.</summary>
 public class PlayTests : GameTest
 {
 	static Vector3 Position (string name) => GameObject.Find (name).transform.position;
