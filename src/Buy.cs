@@ -154,9 +154,9 @@ public class Buy : MonoBehaviour
 		Button Sb = GameObject.Find ("Static").GetComponent <Button>();
 		Text Ds = GameObject.Find ("Dollars").GetComponent <Text>();
 		Text Es = GameObject.Find ("EatSc").GetComponent <Text>();
-		Image Es1 = GameObject.Find ("EatImg").GetComponent <Image>();
-		Image Ds1 = GameObject.Find ("DollarImage").GetComponent <Image>();
-		Transform xH = GameObject.Find ("ContentT").GetComponent<Transform>();
+		Image eatImage = GameObject.Find ("EatImg").GetComponent <Image>();
+		Image dollarImage = GameObject.Find ("DollarImage").GetComponent <Image>();
+		Transform content = GameObject.Find ("ContentT").GetComponent<Transform>();
 		GameObject.Find ("ScrollViewT").GetComponent <ScrollRect> ().enabled = false;
 		// Steps 5 and 13 hide the 'Next' button and wait for the player to press the real buy or
 		// stats button, which calls StartTutorial(1) through BuyShop or GoStat.
@@ -178,8 +178,8 @@ public class Buy : MonoBehaviour
 			GameObject.Find ("Exit").GetComponent <Button>().enabled = false;
 			Ds.enabled = false;
 			Es.enabled = false;
-			Es1.enabled = false;
-			Ds1.enabled = false;
+			eatImage.enabled = false;
+			dollarImage.enabled = false;
 			bB.enabled = false;
 			bB.GetComponent<Image>().enabled = false;
 			Sb.enabled = false;
@@ -196,8 +196,8 @@ public class Buy : MonoBehaviour
 		case 4:
 			Ds.enabled = true;
 			Es.enabled = true;
-			Es1.enabled = true;
-			Ds1.enabled = true;
+			eatImage.enabled = true;
+			dollarImage.enabled = true;
 			Sb.GetComponent<Image>().enabled = false;
 			TutorClick.transform.position = new Vector3(6.1f ,2.12F,TutorClick.transform.position.z);
 			T.text =("показателей жизней и денег игрока....Нажите кнопку 'Далее' для продолжения.");
@@ -205,8 +205,8 @@ public class Buy : MonoBehaviour
 		case 5:
 			Ds.enabled = false;
 			Es.enabled = false;
-			Es1.enabled = false;
-			Ds1.enabled = false;
+			eatImage.enabled = false;
+			dollarImage.enabled = false;
 			bB.GetComponent<Image>().enabled = true;
 			bB.enabled = true;
 			TutorClick.transform.localScale = new Vector3(-2.6f,TutorClick.transform.localScale.y,TutorClick.transform.localScale.z);
@@ -235,19 +235,19 @@ public class Buy : MonoBehaviour
 			T.text = ("В этом разделе ('Компьютер') ты сможешь прокачать свой компьютер, это даст бонусы в работе за ним.Нажите кнопку 'Далее' для продолжения.");
 			break;
 		case 8:
-			xH.position = new Vector3(xH.position.x-5.7f,xH.position.y,xH.position.z);
+			content.position = new Vector3(content.position.x-5.7f,content.position.y,content.position.z);
 			T.text = ("В этом разделе ('Хоз товары') ты сможешь прикупить книги,велосипед и т.д. , это даст бонусы к некоторым видам работ.Нажите кнопку 'Далее' для продолжения.");
 			break;
 		case 9:
-			xH.position = new Vector3(xH.position.x-5.6f,xH.position.y,xH.position.z);
+			content.position = new Vector3(content.position.x-5.6f,content.position.y,content.position.z);
 			T.text=("В этом разделе ('Еда/Вода') ты сможешь купить еду и воду,чтобы восполнить показатели школьника и не дать ему проиграть.Нажите кнопку 'Далее' для продолжения.");
 			break;
 		case 10:
-			xH.position = new Vector3(xH.position.x-5.4f,xH.position.y,xH.position.z);
+			content.position = new Vector3(content.position.x-5.4f,content.position.y,content.position.z);
 			T.text=("В этом разделе ('Работа') ты сможешь заработать немного денег.Нажите кнопку 'Далее' для продолжения.");
 			break;
 		case 11:
-			xH.position = new Vector3(xH.position.x-5.4f,xH.position.y,xH.position.z);
+			content.position = new Vector3(content.position.x-5.4f,content.position.y,content.position.z);
 			T.text=("В этом разделе ('Компания') ты сможешь основать свою компанию и мечта школьника сбудится.Нажите кнопку 'Далее' для продолжения.");
 			break;
 		case 12:
